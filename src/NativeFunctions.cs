@@ -9,18 +9,18 @@ using DirectX;
 /// </summary>
 internal class NativeFunctions
 {
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void delete(void* p0, ulong p1);
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ReleaseScratchImage(ScratchImage* p0);
 
 	/// <summary>
 	/// The native bool is one byte, so the return is marshalled as U1.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool IsAlphaAllOpaque(ScratchImage* p0);
@@ -28,11 +28,11 @@ internal class NativeFunctions
 	/// <summary>
 	/// Returns the native size type, which callers narrow to int.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern ulong BitsPerPixel(DXGI_FORMAT p0);
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ReleaseBlob(Blob* p0);
 }
