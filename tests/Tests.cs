@@ -42,4 +42,15 @@ public unsafe class Tests
 		image.Release();
 		Assert.Throws<InvalidOperationException>(() => image.IsAlphaAllOpaque());
 	}
+
+	[Fact]
+	public void BlobPointerDispose()
+	{
+		var blob = (Blob*)NativeMemory.AllocZeroed(16);
+		var buffer = NativeMemory.Alloc(4);
+		*(void**)blob = buffer;
+		var wrapper = new BLOB(blob);
+		Assert.Equal((IntPtr)buffer, (IntPtr)wrapper.Pointer);
+		wrapper.Dispose();
+	}
 }
