@@ -11,11 +11,11 @@ internal class NativeFunctions
 {
 	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void delete(void* p0, ulong p1);
+	internal unsafe static extern void delete(void* pointer, ulong size);
 
 	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void ReleaseScratchImage(ScratchImage* p0);
+	internal unsafe static extern void ReleaseScratchImage(ScratchImage* image);
 
 	/// <summary>
 	/// The native bool is one byte, so the return is marshalled as U1.
@@ -23,16 +23,16 @@ internal class NativeFunctions
 	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool IsAlphaAllOpaque(ScratchImage* p0);
+	internal unsafe static extern bool IsAlphaAllOpaque(ScratchImage* image);
 
 	/// <summary>
 	/// Returns the native size type, which callers narrow to int.
 	/// </summary>
 	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern ulong BitsPerPixel(DXGI_FORMAT p0);
+	internal static extern ulong BitsPerPixel(DXGI_FORMAT format);
 
 	[DllImport("DirectXTex")]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void ReleaseBlob(Blob* p0);
+	internal unsafe static extern void ReleaseBlob(Blob* blob);
 }
