@@ -21,9 +21,8 @@ namespace DirectXTexWrapper
 		/// </summary>
 		internal unsafe void Set(ScratchImage* image, TexMetadata* metadata)
 		{
-			var prevMetadata = this.metadata;
-			if (prevMetadata != null)
-				NativeFunctions.delete(prevMetadata, 56);
+			if (this.metadata != null)
+				NativeFunctions.delete(this.metadata, 56);
 
 			this.metadata = metadata;
 			Set(image);
