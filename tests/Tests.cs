@@ -21,7 +21,7 @@ public unsafe class Tests
 		new Span<byte>(pixels, 8).Fill(255);
 		pixels[7] = alpha;
 		var image = (DirectX.Image*)NativeMemory.Alloc(48);
-		*image = new DirectX.Image { width = 1, height = 2, format = (DXGI_FORMAT)28, rowPitch = 4, slicePitch = 8, pixels = pixels };
+		*image = new DirectX.Image { width = 1, height = 2, format = (DXGI_FORMAT)DXGI_FORMAT_Managed.R8G8B8A8_UNORM, rowPitch = 4, slicePitch = 8, pixels = pixels };
 		var scratch = (ScratchImage*)NativeMemory.Alloc(88);
 		*scratch = new ScratchImage { nimages = 1, image = image, memory = pixels };
 		return scratch;
